@@ -1,4 +1,4 @@
-// Does Unity's part: builds the page's scene, wakes and starts it, delivers clicks read a line each.
+// Does Unity's part: builds the scene, starts it, and delivers the clicks read a line each.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -64,6 +64,7 @@ public static class Scene
                 Click(page, page.PlayBtn, page.WeaponSelectionA);
             else if (command == "close")
                 page.CloseData();
+            MonoBehaviour.Frame();
             Console.WriteLine("Page " + LevelSelectionHandler.CPage + " | " + page.CharName_txt.text.Trim() + " | coins " + PlayerPrefs.GetInt(StoreManager.KEY_COINS)
                 + " | " + (page.LockBtn.gameObject.activeSelf ? "locked, price " + page.buyText_Characters.text : "unlocked"));
         }

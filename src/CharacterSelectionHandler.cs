@@ -116,7 +116,8 @@ public class CharacterSelectionHandler : MonoBehaviour
     IEnumerator hideChar(int numm)
     {
         yield return new WaitForSeconds(0.5f);
-        AllChar_objs[numm].SetActive(false);
+        if (numm != CharNum)
+            AllChar_objs[numm].SetActive(false);
     }
     public void PrevChar()
     {

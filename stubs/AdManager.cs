@@ -1,4 +1,4 @@
-// A plain stand-in for the ad and in-app purchase service: it shows no ads and sells nothing.
+// A plain stand-in for the ad and purchase service: it shows no ads and sells nothing.
 using UnityEngine;
 
 public class AdManager

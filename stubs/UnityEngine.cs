@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine: the members that the page, the start and the tests call.
-// With no frames, a coroutine runs through at once.
+// A plain stand-in for the Unity engine, with the called members only.
+// A coroutine goes on from its wait at the next MonoBehaviour.Frame().
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -62,11 +62,18 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        static List<IEnumerator> waiting = new List<IEnumerator>();
+
         public void StartCoroutine(IEnumerator routine)
         {
-            while (routine.MoveNext())
-            {
-            }
+            routine.MoveNext();
+            waiting.Add(routine);
+        }
+
+        public static void Frame()
+        {
+            waiting.ForEach(routine => routine.MoveNext());
+            waiting.Clear();
         }
 
         public static void print(object message)
@@ -115,7 +122,7 @@ namespace UnityEngine
         }
     }
 
-    // The saved state: key=value lines in a file in the working folder, read once, written on each set.
+    // Saved as key=value lines in PlayerPrefs.txt, read once and written on each set.
     public static class PlayerPrefs
     {
         const string FileName = "PlayerPrefs.txt";

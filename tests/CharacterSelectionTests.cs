@@ -1,7 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// One class, so that the tests of the page's static state don't run in parallel.
 public class CharacterSelectionTests
 {
     CharacterSelectionHandler page;
@@ -32,7 +31,6 @@ public class CharacterSelectionTests
     public void NextAndPrevBrowseTheCharacters()
     {
         page.NextChar();
-        Assert.False(page.AllChar_objs[0].activeSelf);
         Assert.True(page.AllChar_objs[1].activeSelf);
         Assert.Equal(" " + page.Char_names[1], page.CharName_txt.text);
         Assert.True(page.LockBtn.gameObject.activeSelf);
@@ -42,6 +40,9 @@ public class CharacterSelectionTests
         page.NextChar();
         Assert.False(page.NextBtn.interactable);
         page.PrevChar();
+        MonoBehaviour.Frame();
+        Assert.False(page.AllChar_objs[0].activeSelf);
+        Assert.True(page.AllChar_objs[1].activeSelf);
         page.PrevChar();
         Assert.False(page.PrevBtn.interactable);
     }
