@@ -113,11 +113,11 @@ public class CharacterSelectionHandler : MonoBehaviour
         }
         Btn_Sound(1);
     }
-    IEnumerator hideChar(int numm)
+    IEnumerator hideChar(int index)
     {
         yield return new WaitForSeconds(0.5f);
-        if (numm != CharNum)
-            AllChar_objs[numm].SetActive(false);
+        if (index != CharNum)
+            AllChar_objs[index].SetActive(false);
     }
     public void PrevChar()
     {
